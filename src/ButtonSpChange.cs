@@ -1,0 +1,38 @@
+using UnityEngine;
+using System.Collections;
+
+public class ButtonSpChange : MonoBehaviour {
+
+	SpriteRenderer MainSp;
+	public SpriteRenderer Dammy;
+	public Sprite[] ButtonSp;
+	public int Type;
+
+	void Start () {
+		Dammy.color = new Color (1, 1, 1, 0);
+		MainSp = GetComponent<SpriteRenderer> ();
+	}
+
+	public void Change (int num) {
+		Dammy.color = new Color (1, 1, 1, 1);   // ここで黒テクスチャを上げる
+
+		int TestNum = num - 1;
+		if (num == 0) {
+			TestNum = 3;
+		}
+		Dammy.sprite = ButtonSp [TestNum];
+		MainSp.sprite = ButtonSp [num];
+
+		StartCoroutine ("Fade");
+	}
+
+	IEnumerator Fade () {
+		float Alpha = 1;
+
+		while (Alpha >= 0) {
+			Alpha -= Time.deltaTime;
+			Dammy.color = new Color (1, 1, 1, Alpha);
+			yield return 0;
+		}
+	}
+}

@@ -1,0 +1,246 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ScoreText : MonoBehaviour
+{
+    private const float Interval = 1.0f / 30;
+
+    public Sprite[] NumSprite = new Sprite[10];
+    public GameObject NewRecord;
+
+    public GameObject WinObj;
+    public GameObject DecisionObj;
+
+    public Sprite WinSp;
+    public Sprite LossSp;
+    public Sprite OutSp;
+
+    public Point PointSc;
+    SumPoint point;
+    private int HSDate;
+    public int Number;
+
+    public bool Finish;
+    public int PlayerNum;
+    [SerializeField]
+    private string Type;
+    private int[] Place = new int[10];
+    private int BeforNumber;
+
+    private float TImeCounter;
+
+    Image DecSp;
+
+    int TotalPeople;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Finish)
+            return;
+        TImeCounter += Time.deltaTime;
+        if (TImeCounter > Interval)
+        {
+            if (BeforNumber < Number)
+            {
+                NumberPlace();
+                SpriteChange();
+                BeforNumber += Mathf.Max((Number / 30) * 2, 1);
+            }
+            else if (Number == 0)
+            {
+                BeforNumber = Number;
+                WidthChange();
+                Finish = true;
+            }
+            else
+            {
+                BeforNumber = Number;
+                NumberPlace();
+                SpriteChange();
+                Finish = true;
+            }
+            TImeCounter = 0;
+        }
+
+        WidthChange();
+    }
+
+    void NumberPlace()
+    {
+        int Num = BeforNumber;
+
+        int Count = 0;
+
+        Count = 0;
+        while (Num != 0)
+        {
+            int Amari = Num % 10;
+
+            Place[Count] = Amari;
+
+            Num /= 10;
+
+            Count++;
+        }
+
+        for (int i = Count; GameObject.Find("Number" + Type + i.ToString("00")) != null; i++)
+        {
+            GameObject.Find("Number" + Type + i.ToString("00")).GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        }
+    }
+
+    void SpriteChange()
+    {
+        for (int i = 0; GameObject.Find("Number" + Type + i.ToString("00")) != null; i++)
+        {
+            GameObject.Find("Number" + Type + i.ToString("00")).GetComponent<Image>().color = new Color(1, 1, 1, 1);
+            {
+                GameObject.Find("Number" + Type + i.ToString("00")).GetComponent<Image>().sprite = NumSprite[Place[i]];
+            }
+        }
+    }
+
+    void WidthChange()
+    {
+        int WidthNum = 0;
+        if (BeforNumber != 0)
+        {
+            WidthNum = (int)Mathf.Log10(BeforNumber) + 1;
+        }
+        else
+        {
+            WidthNum = 1;
+        }
+        for (int i = WidthNum; GameObject.Find("Number" + Type + i.ToString("00")) != null; i++)
+        {
+            GameObject.Find("Number" + Type + i.ToString("00")).GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        }
+    }
+
+    void OnEnable()
+    {
+        Finish = false;
+        BeforNumber = 0;
+
+        TotalPeople = SingletonMonoBehaviour<GameManager>.Instance.PLayerNum;
+
+        if (TotalPeople != 1)
+        {
+            DecisionObj.SetActive(false);
+            WinObj.SetActive(false);
+        }
+
+        int LifeNum = 0;
+        for (int i = 0; i < TotalPeople; i++)
+        {
+            if (!SingletonMonoBehaviour<GameManager>.Instance.Life[i])
+            {
+                LifeNum++;
+            }
+        }
+
+        if(TotalPeople == 2 && LifeNum >= 1)
+        {
+            bool Tmp = SingletonMonoBehaviour<GameManager>.Instance.Life[PlayerNum];
+
+            DisPlayWinandLoss(Tmp);
+            return;
+        }
+        else
+        {
+            Number = PointSc.PussScore();
+
+            if (Number == -1)
+            {
+                DisPlayerOut();
+                Finish = true;
+                Destroy(this);
+            }
+        }
+
+
+
+        if (TotalPeople == 4 && LifeNum >= 3)
+        {
+            if (SingletonMonoBehaviour<GameManager>.Instance.Life[PlayerNum])
+            {
+                DisWinobj();
+            }
+            return;
+        }
+
+        //■１Pモードの時それぞれのモード事のデータを取ってきて比較したりする
+
+            if (!SingletonMonoBehaviour<GameManager>.Instance.VsMode)
+            {
+                NewRecord.SetActive(false);
+                BestScoreTypeCompare();
+                BestCompare();
+
+            }
+        
+    }
+
+    public void DisWinobj()
+    {
+        if (TotalPeople != 1)
+        {
+            WinObj.SetActive(true);
+        }
+    }
+
+    void BestScoreTypeCompare()
+    {
+        HSDate = PlayerPrefs.GetInt(SingletonMonoBehaviour<GameManager>.Instance.Type);
+    }
+
+    void BestCompare()
+    {
+        if (HSDate < Number)
+        {
+            HSDate = Number;
+            PlayerPrefs.SetInt(SingletonMonoBehaviour<GameManager>.Instance.Type, HSDate);
+            NewRecord.SetActive(true);
+            SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("newrecord", 0.0F);
+        }
+    }
+
+    /// <summary> プレイヤーが矢を打つのを止めた時に表示させる </summary>
+    void DisPlayerOut()
+    {
+        for (int i = 0; GameObject.Find("Number" + Type + i.ToString("00")) != null; i++)
+        {
+            GameObject.Find("Number" + Type + i.ToString("00")).GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        }
+        DecisionObj.SetActive(true);
+        DecSp = DecisionObj.GetComponent<Image>();
+        DecSp.sprite = OutSp;
+
+    }
+
+    void DisPlayWinandLoss(bool win = true)
+    {
+        for (int i = 0; GameObject.Find("Number" + Type + i.ToString("00")) != null; i++)
+        {
+            GameObject.Find("Number" + Type + i.ToString("00")).GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        }
+
+        DecisionObj.SetActive(true);
+        DecSp = DecisionObj.GetComponent<Image>();
+        if (win)
+        {
+            DecSp.sprite = WinSp;
+        }
+        else
+        {
+            DecSp.sprite = LossSp;
+        }
+
+    }
+}

@@ -1,0 +1,114 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class VSResultText : MonoBehaviour
+{
+
+    private const float Interval = 1.0f / 30;
+
+    public Sprite[] NumSprite = new Sprite[10];
+    private int[] Place = new int[10];
+    public int Number;
+    private int BeforNumber;
+
+    [SerializeField]
+    private string Type;
+    private float TImeCounter;
+    public bool CountFinish;
+    public GameObject Launcher;
+    // Use this for initialization
+    void Start()
+    {
+        CountFinish = false;
+        BeforNumber = 0;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        TImeCounter += Time.deltaTime;
+        if (TImeCounter > Interval)
+        {
+            if (BeforNumber < Number)
+            {
+                NumberPlace();
+                SpriteChange();
+                BeforNumber += Mathf.Max(Number / 30, 1);
+            }
+            else if (Number == 0)
+            {
+                BeforNumber = Number;
+                WidthChange();
+                CountFinish = true;
+            }
+            else
+            {
+                BeforNumber = Number;
+                NumberPlace();
+                SpriteChange();
+                CountFinish = true;
+            }
+            TImeCounter = 0;
+        }
+
+        WidthChange();
+    }
+
+    void NumberPlace()
+    {
+        int Num = BeforNumber;
+
+        int Count = 0;
+
+        Count = 0;
+        while (Num != 0)
+        {
+            int Amari = Num % 10;
+
+            Place[Count] = Amari;
+
+            Num /= 10;
+
+            Count++;
+        }
+
+        for (int i = Count; GameObject.Find("Number" + Type + i.ToString("00")) != null; i++)
+        {
+            GameObject.Find("Number" + Type + i.ToString("00")).GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        }
+    }
+
+    void SpriteChange()
+    {
+        for (int i = 0; GameObject.Find("Number" + Type + i.ToString("00")) != null; i++)
+        {
+            GameObject.Find("Number" + Type + i.ToString("00")).GetComponent<Image>().color = new Color(1, 1, 1, 1);
+            {
+                GameObject.Find("Number" + Type + i.ToString("00")).GetComponent<Image>().sprite = NumSprite[Place[i]];
+            }
+        }
+    }
+
+    void WidthChange()
+    {
+        int WidthNum = 0;
+        if (BeforNumber != 0)
+        {
+            WidthNum = (int)Mathf.Log10(BeforNumber) + 1;
+        }
+        else
+        {
+            WidthNum = 1;
+        }
+        for (int i = WidthNum; GameObject.Find("Number" + Type + i.ToString("00")) != null; i++)
+        {
+            GameObject.Find("Number" + Type + i.ToString("00")).GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        }
+    }
+
+
+    void OnEnable()
+    {
+        Number = Launcher.GetComponent<NumberSprite>().Number;
+    }
+}
