@@ -595,7 +595,7 @@ public class AdManager : MonoBehaviour
 
 
 
-	public void ShowBanner( BANNER_POS _pos , bool _flg )
+	public void ShowBanner( BANNER_POS _pos , bool _flg = true )
 	{
 		// English devices use AdMob and all others use i-mobile; both paths take the same position
 		// and visibility flag.

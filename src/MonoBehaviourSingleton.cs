@@ -12,7 +12,7 @@ using UnityEngine;
 /// </remarks>
 
 
-public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
+public class MonoBehaviourSingleton<T> : MonoBehaviour where T : MonoBehaviour
 {
 	private static T instance = null;
 
