@@ -27,6 +27,7 @@ public static class LogoScene
         ad.I_MOBILE_SPOT_BANNER_BOTTOM_ID = "spot-bottom";
         ad.I_MOBILE_TEXTPOPUP_ID = "spot-text";
         ad.ADMOB_AD_INTERSTITIAL_ID = "admob-interstitial";
+        ad.BEAD_ID = "bead";
         ad.I_MOBILE_PERCENTAGE = 30;
         ad.ADMOB_AD_INTERSTITIAL_TITLE_PERCENT = 40;
         ad.ADMOB_AD_INTERSTITIAL_RESULT_PERCENT = 40;

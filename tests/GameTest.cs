@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -14,6 +15,7 @@ public abstract class GameTest : IDisposable
     {
         Host.Reset();
         Language("en-US");
+        typeof(StartCharaIns).GetField("textAdFlg", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
     }
 
     public void Dispose() => Host.Reset();
@@ -30,4 +32,39 @@ public abstract class GameTest : IDisposable
     protected static T Make<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
 
     protected static SpriteRenderer Sprite(string name) => Make<SpriteRenderer>(name);
+
+    protected static T Child<T>(Component parent, string name) where T : Component
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
+    }
+
+    protected static Camera MainCamera()
+    {
+        var cam = Make<Camera>("Main Camera");
+        cam.tag = "MainCamera";
+        cam.transform.position = new Vector3(0, 0, -10);
+        return cam;
+    }
+
+    /// <summary>An insect prefab: EnemyMove with its SpriteMove off, a sprite and a box collider.</summary>
+    protected static GameObject InsectPrefab(string tag = "Enemy", int good = 0)
+    {
+        var insect = Host.Prefab("Insect");
+        insect.AddComponent<SpriteRenderer>();
+        insect.AddComponent<BoxCollider2D>();
+        var move = insect.AddComponent<EnemyMove>();
+        move.ThisTag = tag;
+        move.Good = good;
+        move.SPEED = new Vector2(2, 2);
+        insect.AddComponent<SpriteMove>().enabled = false;
+        return insect;
+    }
+
+    protected static AndroidAdMobController AdMob => Singleton<AndroidAdMobController>.instance;
+    protected static IMobileSdkAdsUnityPlugin IMobile => Singleton<IMobileSdkAdsUnityPlugin>.instance;
+
+    protected static GoogleMobileAdBanner AdMobBanner(AdManager.BANNER_POS pos) =>
+        Host.Get<GoogleMobileAdBanner>(Ads, pos == AdManager.BANNER_POS.BOTTOM ? "mAdMobBannerBottom" : "mAdMobBannerTop");
 }
