@@ -62,6 +62,21 @@ public abstract class GameTest : IDisposable
         return insect;
     }
 
+    /// <summary>Managers, then a game scene loaded as the mode select loads it, run through its countdown.</summary>
+    protected static GameScene Round(int players = 1, string scene = "GameScene", bool countdown = true)
+    {
+        Managers();
+        Ads.I_MOBILE_PERCENTAGE = 99;
+        Ads.ADMOB_AD_INTERSTITIAL_RESULT_PERCENT = 100;
+        Game.PLayerNum = players;
+        Game.VsMode = players > 1;
+        GameScene game = null;
+        Host.Scene(scene, () => game = new GameScene(players));
+        Host.Load(scene);
+        if (countdown) Assert.True(Host.RunUntil(() => Game.NowGame, 300));
+        return game;
+    }
+
     protected static AndroidAdMobController AdMob => Singleton<AndroidAdMobController>.instance;
     protected static IMobileSdkAdsUnityPlugin IMobile => Singleton<IMobileSdkAdsUnityPlugin>.instance;
 

@@ -124,6 +124,9 @@ namespace UnityEngine
         /// <summary>The left button goes down in the next frame at a screen position, and up after it.</summary>
         public static void Click(Vector2 screenPosition) => Input.Click(screenPosition);
 
+        /// <summary>Reports a trigger contact to one side at once, as the physics step would.</summary>
+        public static void Trigger(Component target, Collider2D other) => SendAll(target.gameObject, "OnTriggerEnter2D", other);
+
         /// <summary>The screen position of a world point, through the main camera.</summary>
         public static Vector2 ToScreen(Vector3 world) => Camera.main.WorldToScreenPoint(world);
 
@@ -133,6 +136,8 @@ namespace UnityEngine
         {
             Time.Advance();
             Input.Begin();
+            foreach (var mb in Behaviours())
+                if (!mb.started && mb.awoken && Runs(mb)) { mb.started = true; Send(mb, "Start"); }
             Triggers();
             if (Input.GetMouseButtonDown(0) && Camera.main != null)
             {
@@ -140,8 +145,6 @@ namespace UnityEngine
                 foreach (var g in Colliders().Where(c => c.Contains(p)).Select(c => c.gameObject).Distinct().ToList())
                     SendAll(g, "OnMouseDown");
             }
-            foreach (var mb in Behaviours())
-                if (!mb.started && mb.awoken && Runs(mb)) { mb.started = true; Send(mb, "Start"); }
             foreach (var mb in Behaviours())
                 if (mb.started && Runs(mb)) Send(mb, "Update");
             foreach (var mb in Behaviours())

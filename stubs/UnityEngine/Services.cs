@@ -178,8 +178,8 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        /// <summary>The first enabled collider under a world point.</summary>
-        public static Collider2D OverlapPoint(Vector2 point) => Host.Colliders().FirstOrDefault(c => c.Contains(point));
+        /// <summary>The enabled collider under a world point; of several, the one with the lowest z.</summary>
+        public static Collider2D OverlapPoint(Vector2 point) => Host.Colliders().Where(c => c.Contains(point)).OrderBy(c => c.transform.position.z).FirstOrDefault();
     }
 
     public static class GUI
