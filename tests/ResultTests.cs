@@ -39,6 +39,27 @@ public class ResultTests : GameTest
         return rank;
     }
 
+    /// <summary>A frame per player counting up its score, and the ranking that sorts the frames.</summary>
+    static RankSortIns Ranking(Transform parent, GameScene g, int players)
+    {
+        var frames = new GameObject[players];
+        for (int i = 0; i < players; i++)
+        {
+            frames[i] = Child<Transform>(parent, "Frame" + i).gameObject;
+            frames[i].transform.localPosition = new Vector3(0, -100 * i, 0);
+            var text = Child<VSResultText>(frames[i].transform, "Count" + i);
+            text.Launcher = g.Players[i].Digits.gameObject;
+            Host.Set(text, "Type", "Count" + i);
+        }
+        var sort = Child<RankSortIns>(parent, "Sort");
+        sort.Frame = frames;
+        Host.Set(sort, "Length", players);
+        sort.Gold = Child<Transform>(sort, "Gold").gameObject;
+        for (int i = 0; i < 4; i++) sort.Silber[i] = Child<Transform>(sort, "Silver" + i).gameObject;
+        for (int i = 0; i < 5; i++) sort.Other[i] = Child<Transform>(sort, "Other" + i).gameObject;
+        return sort;
+    }
+
     // J15
     [Fact]
     public void OnePlayerResultCountsUpKeepsANewBestWithCrownsAndOffersMenuAndRetry()
@@ -190,23 +211,12 @@ public class ResultTests : GameTest
             panel.Result2 = Child<Transform>(panel, "Result2").gameObject;
             four = panel.Result4 = Child<Transform>(panel, "Result4").gameObject;
             decision = Child<Decision>(four.transform, "Decision");
-            var frames = new GameObject[4];
+            sort = Ranking(four.transform, g, 4);
             for (int i = 0; i < 4; i++)
             {
-                frames[i] = Child<Transform>(four.transform, "Frame" + i).gameObject;
-                frames[i].transform.localPosition = new Vector3(0, -100 * i, 0);
-                var text = Child<VSResultText>(frames[i].transform, "Count" + i);
-                text.Launcher = g.Players[i].Digits.gameObject;
-                Host.Set(text, "Type", "Count" + i);
-                scores[i] = ScorePanel(frames[i].transform, g.Players[i].Point, i, "P" + i);
+                scores[i] = ScorePanel(sort.Frame[i].transform, g.Players[i].Point, i, "P" + i);
                 decision.StArray.Add(scores[i]);
             }
-            sort = Child<RankSortIns>(four.transform, "Sort");
-            sort.Frame = frames;
-            Host.Set(sort, "Length", 4);
-            sort.Gold = Child<Transform>(sort, "Gold").gameObject;
-            for (int i = 0; i < 4; i++) sort.Silber[i] = Child<Transform>(sort, "Silver" + i).gameObject;
-            for (int i = 0; i < 5; i++) sort.Other[i] = Child<Transform>(sort, "Other" + i).gameObject;
             team = Child<PointText>(four.transform, "Team");
             team.gameObject.AddComponent<Text>();
             team.One = true;
@@ -285,20 +295,7 @@ public class ResultTests : GameTest
         PointText single = null;
         Host.Build(() =>
         {
-            var frames = new GameObject[2];
-            for (int i = 0; i < 2; i++)
-            {
-                frames[i] = Child<Transform>(panel.transform, "Frame" + i).gameObject;
-                var text = Child<VSResultText>(frames[i].transform, "Count" + i);
-                text.Launcher = g.Players[i].Digits.gameObject;
-                Host.Set(text, "Type", "Count" + i);
-            }
-            sort = Child<RankSortIns>(panel.transform, "Sort");
-            sort.Frame = frames;
-            Host.Set(sort, "Length", 2);
-            sort.Gold = Child<Transform>(sort, "Gold").gameObject;
-            for (int i = 0; i < 4; i++) sort.Silber[i] = Child<Transform>(sort, "Silver" + i).gameObject;
-            for (int i = 0; i < 5; i++) sort.Other[i] = Child<Transform>(sort, "Other" + i).gameObject;
+            sort = Ranking(panel.transform, g, 2);
             single = Child<PointText>(panel.transform, "Score");
             single.gameObject.AddComponent<Text>();
             single.Syuuter = new[] { g.Players[1].Point.gameObject };
