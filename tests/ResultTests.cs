@@ -5,7 +5,7 @@ using Xunit;
 
 public class ResultTests : GameTest
 {
-    static string Sprite(string name) => GameObject.Find(name).GetComponent<Image>().sprite?.name;
+    static string DigitSprite(string name) => GameObject.Find(name).GetComponent<Image>().sprite?.name;
 
     /// <summary>A score panel under the result: ScoreText with its "Number&lt;Type&gt;NN" digit images.</summary>
     static ScoreText ScorePanel(Component parent, Point point, int player, string type)
@@ -88,14 +88,14 @@ public class ResultTests : GameTest
         Assert.True(score.NewRecord.activeSelf);
         Assert.Contains("newrecord", Host.Played);
         Assert.True(Host.RunUntil(() => score.Finish, 120));
-        Assert.Equal(new[] { "s0", "s0", "s0", "s6" }, Enumerable.Range(0, 4).Select(i => Sprite("NumberScore0" + i)));
+        Assert.Equal(new[] { "s0", "s0", "s0", "s6" }, Enumerable.Range(0, 4).Select(i => DigitSprite("NumberScore0" + i)));
         Assert.Equal(0, GameObject.Find("NumberScore04").GetComponent<Image>().color.a);
         Host.Run(1);
         Assert.True(rank.Rank[0].GetComponent<Image>().color.a >= 1);
         Assert.True(rank.Rank[0].GetComponent<ParticleSystem>().isPlaying);
         Assert.Equal(0f, rank.Rank[1].GetComponent<Image>().color.a);
         Assert.Equal(Vector3.one, rank.Rank[0].transform.localScale, new VectorNear());
-        Assert.Equal("b6", Sprite("NumberBest03"));
+        Assert.Equal("b6", DigitSprite("NumberBest03"));
 
         buttons.Retry();
         Assert.True(Host.RunUntil(() => Game.NowGame, 300));
