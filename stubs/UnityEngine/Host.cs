@@ -332,14 +332,14 @@ namespace UnityEngine
 
         // ---- coroutines ----
 
-        internal static Coroutine StartRoutine(MonoBehaviour mb, IEnumerator routine, string name)
+        internal static Coroutine StartRoutine(MonoBehaviour mb, IEnumerator routine)
         {
             if (!mb.go.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the game object '" + mb.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine(routine, name);
+            var c = new Coroutine(routine);
             mb.coroutines.Add(c);
             Advance(mb, c);
             return c;
@@ -402,7 +402,7 @@ namespace UnityEngine
             for (var t = src.GetType(); t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || f.IsNotSerialized) continue;
+                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute))) continue;
                     bool engine = t.Assembly == typeof(Object).Assembly;
                     if (!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     f.SetValue(dst, Remap(f.GetValue(src), map));

@@ -12,14 +12,11 @@ namespace UnityEngine
 
     public class Object
     {
-        static int nextId;
-        [NonSerialized] internal readonly int id = ++nextId;
         [NonSerialized] internal bool destroyed;
         [NonSerialized] internal bool pendingDestroy;
         string name_;
 
         public virtual string name { get => name_; set => name_ = value; }
-        public int GetInstanceID() => id;
 
         static bool Dead(Object o) => ReferenceEquals(o, null) || o.destroyed;
         public static implicit operator bool(Object o) => !Dead(o);
@@ -37,7 +34,6 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original) => Host.Instantiate(original, null, null);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Host.Instantiate(original, position, rotation);
-        public static T Instantiate<T>(T original) where T : Object => (T)Host.Instantiate(original, null, null);
 
         public static Object FindObjectOfType(Type type) => Host.Live().SelectMany(g => g.components).FirstOrDefault(c => type.IsInstanceOfType(c));
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
@@ -174,7 +170,6 @@ namespace UnityEngine
         public Vector3 lossyScale => parent_ == null ? ls : Vector3.Scale(parent_.lossyScale, ls);
 
         public void Rotate(float x, float y, float z) => lr = lr * Quaternion.Euler(x, y, z);
-        public void Rotate(Vector3 eulers) => Rotate(eulers.x, eulers.y, eulers.z);
 
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
@@ -228,7 +223,6 @@ namespace UnityEngine
                     Host.Send(this, value ? "OnEnable" : "OnDisable");
             }
         }
-        public bool isActiveAndEnabled => enabled && go.activeInHierarchy;
     }
 
     public class YieldInstruction { }
@@ -242,11 +236,10 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly IEnumerator routine;
-        internal readonly string methodName;
         internal float resumeAt;
         internal int lastFrame;
         internal bool done;
-        internal Coroutine(IEnumerator routine, string methodName) { this.routine = routine; this.methodName = methodName; }
+        internal Coroutine(IEnumerator routine) { this.routine = routine; }
     }
 
     public class MonoBehaviour : Behaviour
@@ -255,19 +248,14 @@ namespace UnityEngine
         [NonSerialized] internal bool started;
         [NonSerialized] internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
-        public Coroutine StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine, null);
+        public Coroutine StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine);
         public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
         public Coroutine StartCoroutine(string methodName, object value)
         {
             var m = Host.FindMethod(GetType(), methodName);
             if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
             var args = m.GetParameters().Length == 1 ? new[] { value } : null;
-            return Host.StartRoutine(this, (IEnumerator)m.Invoke(this, args), methodName);
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            foreach (var c in coroutines.Where(c => c.methodName == methodName)) c.done = true;
+            return Host.StartRoutine(this, (IEnumerator)m.Invoke(this, args));
         }
 
         public void StopAllCoroutines()

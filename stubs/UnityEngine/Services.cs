@@ -35,16 +35,14 @@ namespace UnityEngine
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         /// <summary>min and max both included.</summary>
         public static float Range(float min, float max) => min + (float)(rng.Next(0, (1 << 24) + 1) / (double)(1 << 24)) * (max - min);
-        public static float value => Range(0f, 1f);
     }
 
-    public enum KeyCode { None, Space, Escape, Return, LeftArrow, RightArrow, UpArrow, DownArrow, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z }
+    public enum KeyCode { None, Space, Escape, LeftArrow, RightArrow, S, T }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public TouchPhase phase { get; set; }
     }
@@ -62,13 +60,12 @@ namespace UnityEngine
         public static Touch GetTouch(int index) => current[index];
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !before.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => !held.Contains(key) && before.Contains(key);
         public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
         public static bool GetMouseButtonDown(int button) => button == 0 && mouseHeld && !mouseBefore;
 
         internal static void SetKey(KeyCode key, bool down) { if (down) held.Add(key); else held.Remove(key); }
         internal static void Press(KeyCode key) => pressed.Add(key);
-        internal static void AddTouch(Vector2 p) => next.Add(new Touch { fingerId = next.Count, position = p, phase = TouchPhase.Began });
+        internal static void AddTouch(Vector2 p) => next.Add(new Touch { position = p, phase = TouchPhase.Began });
         internal static void SetMouse(Vector2 p, bool down) { mousePosition = p; mouseHeld = down; }
         internal static void Click(Vector2 p) { mousePosition = p; mouseClick = true; }
 
@@ -141,15 +138,12 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => values[key] = value;
         public static float GetFloat(string key, float defaultValue = 0) => values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static void SetFloat(string key, float value) => values[key] = value;
-        public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteAll() => values.Clear();
-        public static void Save() { }
     }
 
     public static class Debug
     {
         public static void Log(object message) => Write(message);
-        public static void LogWarning(object message) => Write(message);
         public static void LogError(object message) => Write(message);
 
         static void Write(object message)
