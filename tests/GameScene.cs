@@ -37,21 +37,26 @@ public class GameScene
     public static Sprite[] Sprites(string name, int count) =>
         Enumerable.Range(0, count).Select(i => new Sprite { name = name + i }).ToArray();
 
-    static T Make<T>(string name, Transform parent = null) where T : Component
+    /// <summary>A new object holding T, under a parent if one is given.</summary>
+    public static T Make<T>(string name, Transform parent = null) where T : Component
     {
         var go = new GameObject(name);
         if (parent != null) go.transform.SetParent(parent, false);
         return go.GetComponent<T>() ?? go.AddComponent<T>();
     }
 
-    static SpriteRenderer Faded(string name, Transform parent) => Make<SpriteRenderer>(name, parent);
+    public static Camera MainCamera()
+    {
+        var cam = Make<Camera>("Main Camera");
+        cam.tag = "MainCamera";
+        cam.transform.position = new Vector3(0, 0, -10);
+        return cam;
+    }
 
     public GameScene(int players)
     {
         Players = new Player[players];
-        var cam = Make<Camera>("Main Camera");
-        cam.tag = "MainCamera";
-        cam.transform.position = new Vector3(0, 0, -10);
+        MainCamera();
         var screen = Make<BoxCollider2D>("Screen");
         screen.tag = "Screen";
         screen.size = new Vector2(16, 10);
@@ -88,7 +93,7 @@ public class GameScene
 
         Background = Make<BackGroundSpChange>("BackGround");
         Background.gameObject.AddComponent<SpriteRenderer>();
-        Background.DammyBg = Faded("DammyBg", Background.transform);
+        Background.DammyBg = Make<SpriteRenderer>("DammyBg", Background.transform);
         Background.bgSp = Sprites("bg", 4);
 
         MissText = Host.Prefab("MissText");
@@ -111,7 +116,7 @@ public class GameScene
         p.Chara.gameObject.AddComponent<SpriteRenderer>();
         p.Chara.CharaSp = Sprites("chara", 4);
         p.Chara.CharaSpDed = Sprites("ded", 4);
-        p.Chara.Dammy = Faded("Dammy", p.Chara.transform);
+        p.Chara.Dammy = Make<SpriteRenderer>("Dammy", p.Chara.transform);
         p.Chara.transform.position = new Vector3(-6, 3 - 2 * n, 0);
         p.Chara.transform.localScale = Vector3.one * 0.5f;
         var rote = p.Chara.gameObject.AddComponent<SyringeRote>();
@@ -150,7 +155,7 @@ public class GameScene
     {
         var b = Make<ButtonSpChange>(name);
         b.gameObject.AddComponent<SpriteRenderer>();
-        b.Dammy = Faded("Dammy", b.transform);
+        b.Dammy = Make<SpriteRenderer>("Dammy", b.transform);
         b.ButtonSp = Sprites(name, 4);
         return b;
     }

@@ -29,24 +29,13 @@ public abstract class GameTest : IDisposable
 
     protected static AdManager Ads => AdManager.Instance;
 
-    protected static T Make<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
+    protected static T Make<T>(string name) where T : Component => GameScene.Make<T>(name);
 
     protected static SpriteRenderer Sprite(string name) => Make<SpriteRenderer>(name);
 
-    protected static T Child<T>(Component parent, string name) where T : Component
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        return go.GetComponent<T>() ?? go.AddComponent<T>();
-    }
+    protected static T Child<T>(Component parent, string name) where T : Component => GameScene.Make<T>(name, parent.transform);
 
-    protected static Camera MainCamera()
-    {
-        var cam = Make<Camera>("Main Camera");
-        cam.tag = "MainCamera";
-        cam.transform.position = new Vector3(0, 0, -10);
-        return cam;
-    }
+    protected static Camera MainCamera() => GameScene.MainCamera();
 
     /// <summary>An insect prefab: EnemyMove with its SpriteMove off, a sprite and a box collider.</summary>
     protected static GameObject InsectPrefab(string tag = "Enemy", int good = 0)

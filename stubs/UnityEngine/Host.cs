@@ -184,8 +184,9 @@ namespace UnityEngine
             foreach (var (a, b) in now)
             {
                 if (old.Contains((a, b))) continue;
-                if (a.enabled && !a.destroyed && b.enabled && !b.destroyed) SendAll(a.gameObject, "OnTriggerEnter2D", b);
-                if (a.enabled && !a.destroyed && b.enabled && !b.destroyed) SendAll(b.gameObject, "OnTriggerEnter2D", a);
+                bool Both() => a.enabled && !a.destroyed && b.enabled && !b.destroyed;
+                if (Both()) SendAll(a.gameObject, "OnTriggerEnter2D", b);
+                if (Both()) SendAll(b.gameObject, "OnTriggerEnter2D", a);
             }
         }
 
