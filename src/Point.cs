@@ -71,6 +71,7 @@ public class Point : MonoBehaviour {
     {
         ded = true;
         Score = 0;
+        if (NumSp != null) NumSp.ScoreChange(Score);
     }
 
 

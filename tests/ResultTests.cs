@@ -162,6 +162,7 @@ public class ResultTests : GameTest
         Host.Step();
         Host.Trigger(a.Tip, egg.GetComponent<Collider2D>());
         Assert.Equal(0, a.Point.Score);
+        Assert.Equal(0, a.Digits.Number);
         Assert.Equal(-1, a.Point.PussScore());
 
         var poison = g.Insect(InsectPrefab("Enemy", 1), a.Reach);
