@@ -21,6 +21,20 @@ public class MenuTests : GameTest
         Host.Step();
     }
 
+    /// <summary>The opened panel grows to full size on page one, turns to page two, and the next turn closes it.</summary>
+    void ReadBothPages(string language)
+    {
+        Host.Run(1.2f);
+        Assert.Equal(Vector3.one, help.transform.localScale);
+        Assert.Equal(language + "1", help.Page.sprite.name);
+        help.PageChange();
+        Assert.Equal(language + "2", help.Page.sprite.name);
+        help.PageChange();
+        Host.Run(1.2f);
+        Assert.Equal(Vector3.zero, help.transform.localScale);
+        Assert.False(help.IsDisplay);
+    }
+
     // J02
     [Fact]
     public void TitleLifeShrinksTheChameleonGrabsALetterAndSendsInsects()
@@ -147,16 +161,7 @@ public class MenuTests : GameTest
 
         jump.Button_Help();
         Assert.False(AdMobBanner(AdManager.BANNER_POS.BOTTOM_LEFT).IsVisible);
-        Host.Run(1.2f);
-        Assert.Equal(Vector3.one, help.transform.localScale);
-        Assert.Equal("en1", help.Page.sprite.name);
-        help.PageChange();
-        Assert.Equal("en2", help.Page.sprite.name);
-        help.PageChange();
-        Host.Run(1.2f);
-
-        Assert.Equal(Vector3.zero, help.transform.localScale);
-        Assert.False(help.IsDisplay);
+        ReadBothPages("en");
         Assert.True(AdMobBanner(AdManager.BANNER_POS.BOTTOM_LEFT).IsVisible);
         Assert.Empty(Host.Errors);
     }
@@ -178,12 +183,7 @@ public class MenuTests : GameTest
 
         buttons.Help();
         Assert.False(IMobile.ViewVisible.Values.Single());
-        Host.Run(1.2f);
-        Assert.Equal("ja1", help.Page.sprite.name);
-        help.PageChange();
-        Assert.Equal("ja2", help.Page.sprite.name);
-        help.PageChange();
-        Host.Run(1.2f);
+        ReadBothPages("ja");
         Assert.True(IMobile.ViewVisible.Values.Single());
         Assert.Empty(Host.Errors);
     }
