@@ -43,10 +43,11 @@ public class CrassControl : SingletonMonoBehaviour<CrassControl> {
 			if (Num < 2) {
 				Cross [Num].SetActive (true);
 				Num++;
-			} else {
+			} else if (Num == 2) {
 				SingletonMonoBehaviour<AudioManager>.Instance.PlaySE ("end");
 				SingletonMonoBehaviour<GameManager>.Instance.NowGame = false;
 				Cross [Num].SetActive (true);
+				Num++;
 				Ent.Finish (false);
 			}
 		}

@@ -33,7 +33,8 @@ public class FireflyAct : MonoBehaviour
             //光を出していないなら
             if (!IsShining)
             {
-                //光
+                //光 (消えていく光は最大サイズから)
+                LightObj.transform.localScale = new Vector3(MaxSize, MaxSize, 1);
                 StartCoroutine("FadeOut");
                 LightObj.SetActive(true);
                 //光オン

@@ -40,6 +40,7 @@ public class GameOverText : MonoBehaviour
             else
             {
                 StartCoroutine("Space");
+                Fin = false;
             }
         }
     }

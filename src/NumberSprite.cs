@@ -36,7 +36,7 @@ public class NumberSprite : MonoBehaviour {
 		int place = 0;
 
 		place = 0;
-		while (ld != 0)
+		while (ld != 0 || place < NumIm.Count)
 		{
 			int num = ld % 10;
 			Place.Add (num);
