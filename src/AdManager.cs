@@ -110,10 +110,15 @@ public class AdManager : MonoBehaviour
 	private bool mTaojoyConnectSuccess = false;
 	private TapjoyCallMethod mTapjoyCallMethod;
 	/// <summary>
-	/// True from the moment a positive balance is handed out until the spend response arrives; new
-	/// balance requests are blocked in the meantime.
+	/// True from the moment a positive balance is handed out until the spend answers, done or
+	/// failed; new balance requests are blocked in the meantime.
 	/// </summary>
 	private bool mTaojoyRewardPointRequestWait = false;
+	/// <summary>
+	/// The balance handed out and sent to be spent, until the spend is confirmed. A failed spend
+	/// leaves it on the Tapjoy side, so the next balance pays only what lies above it.
+	/// </summary>
+	private int mTapjoySpendBalance = 0;
 
     public enum BANNER_POS
     {
@@ -517,19 +522,22 @@ public class AdManager : MonoBehaviour
 	public void AdmobBannerDestrouy(BANNER_POS _pos)
 	{
 		// Reads the stored banner's id, so that banner must exist; afterwards the reference is
-		// cleared, so AdmobBannerRefresh skips it.
+		// cleared, so AdmobBannerRefresh skips it, and the created and visible flags with it, so
+		// the next ShowAdmobBanner creates the banner again.
 		switch(_pos){
 		case BANNER_POS.BOTTOM_LEFT:			
 		
 			Singleton<AndroidAdMobController>.instance.DestroyBanner(mAdMobBannerTop.id);
 	
 			mAdMobBannerTop = null;
+			mAdMobBannerTopInitFlg = mAdMobBannerTopFlg = false;
 			break;
 		case BANNER_POS.BOTTOM:			
 			
 			Singleton<AndroidAdMobController>.instance.DestroyBanner(mAdMobBannerBottom.id);
 
 			mAdMobBannerBottom = null;
+			mAdMobBannerBottomInitFlg = mAdMobBannerBottomFlg = false;
 			break;
 		
 		}		
@@ -538,16 +546,21 @@ public class AdManager : MonoBehaviour
 	public void AdmobCreateBannerCustomPos(BANNER_POS _pos ,int _xPos = 320 ,int _yPos = 568)
 	{		
 		// Places a banner at explicit coordinates (320 and 568 by default) and replaces the stored
-		// reference that matches _pos; the created and visible flags are not touched.
+		// reference that matches _pos, destroying the banner it held; the created and visible
+		// flags are not touched.
 		switch(_pos){
 		case BANNER_POS.BOTTOM_LEFT:			
-			
+			if(mAdMobBannerTop != null){
+				Singleton<AndroidAdMobController>.instance.DestroyBanner(mAdMobBannerTop.id);
+			}
 			mAdMobBannerTop = Singleton<AndroidAdMobController>.instance.CreateAdBanner (_xPos , _yPos, GADBannerSize.BANNER);
 
 			break;
 
 		case BANNER_POS.BOTTOM:			
-			
+			if(mAdMobBannerBottom != null){
+				Singleton<AndroidAdMobController>.instance.DestroyBanner(mAdMobBannerBottom.id);
+			}
 			mAdMobBannerBottom = Singleton<AndroidAdMobController>.instance.CreateAdBanner (_xPos , _yPos, GADBannerSize.BANNER);
 
 			break;
@@ -739,13 +752,14 @@ public class AdManager : MonoBehaviour
 
 		if( mTaojoyConnectSuccess == false ) return;
 
-		// Hands the full balance to the callback once and clears the callback so a repeated
-		// response cannot pay twice, then spends the same amount. A zero balance leaves the
-		// callback stored for the next response.
-		if (balance > 0 && mTapjoyCallMethod != null) {	//ブーストポイント獲得
+		// Hands the balance not yet paid to the callback once and clears the callback so a
+		// repeated response cannot pay twice, then spends the whole balance. A balance with
+		// nothing new leaves the callback stored for the next response.
+		if (balance > mTapjoySpendBalance && mTapjoyCallMethod != null) {	//ブーストポイント獲得
 			mTaojoyRewardPointRequestWait = true;
-			mTapjoyCallMethod(balance);
+			mTapjoyCallMethod(balance - mTapjoySpendBalance);
 			mTapjoyCallMethod = null;
+			mTapjoySpendBalance = balance;
 			TapjoyUnity.Tapjoy.SpendCurrency (balance);
 		}
 
@@ -766,6 +780,7 @@ public class AdManager : MonoBehaviour
 		UnityEngine.Debug.Log ("C#: HandleSpendCurrencyResponse: currencyName: " + currencyName + ", balance: " + balance);
 		// Clears the pending flag so GetRewardPoint can issue the next request.
 		mTaojoyRewardPointRequestWait = false;
+		mTapjoySpendBalance = 0;
 
 	}
 
@@ -774,6 +789,8 @@ public class AdManager : MonoBehaviour
 	public void HandleSpendCurrencyResponseFailure(string error)
 	{
 		UnityEngine.Debug.Log ("C#: HandleSpendCurrencyResponseFailure: " + error);
+		// The next request may go out; what was paid stays in mTapjoySpendBalance.
+		mTaojoyRewardPointRequestWait = false;
 
 	}
 	

@@ -21,15 +21,14 @@ public class BackManager : MonoBehaviour {
     void Update()
     {
         //Escか押したら戻る
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
 			// Clearing Vs keeps a finished versus session's flag from carrying into the next
 			// scene.
 			if( SingletonMonoBehaviour<GameManager>.Instance.Vs ){
 				SingletonMonoBehaviour<GameManager>.Instance.Vs = false;
 			}
-            // GetKey fires on every frame Escape is held. Case 0 is held to one transition by
-            // FadeManager's NowFade guard, but case 1 has no such guard.
+            // GetKeyDown fires once per press, so holding Escape starts one exit, not one a frame.
             switch (Num)
             {
             case 0: SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel(SceneName, 0.5f); break;

@@ -32,6 +32,9 @@ public class HitItem : MonoBehaviour
     {
         if (col.gameObject.tag == "Laser")
         {
+            //舌のレーザーなら持ち主のPointの名前を取る
+            LaserTrigger Laser = col.GetComponent<LaserTrigger>();
+            if (Laser != null) Mother = Laser.Mother.name;
             switch (ItemNum)
             {
                 case 1:

@@ -28,6 +28,7 @@ public class PersonalityMove : MonoBehaviour {
         if (Application.loadedLevelName != "Picturebook")
         {
             EnemyMove EM = GetComponent<EnemyMove>();
+            InsPos = EM.CharaMove;
             //特徴のある動きをさせたい魚
             if (Number == 34 && InsPos <= 1)               //タコ：OctopusMove
             {

@@ -97,8 +97,8 @@ public class SpriteSyutter : SingletonMonoBehaviour<SpriteSyutter>
 
 	public void LoadLevel(string scene)
 	{
-		// Ignored while the bars are closing or reopening.
-		if (!Open && !Slide)
+		// Ignored while a shutter runs, from building its canvas until that canvas is destroyed.
+		if (!Open && !Slide && Canvas == null)
 		{
 			IsSyatter = false;
 			// キャンバス追加

@@ -110,10 +110,11 @@ public class StartCharaAct : MonoBehaviour {
 
 		//コルーチンを消える。
 		yield return new WaitForSeconds (1f);
-		StartCoroutine ("BackTitle");
+		StartCoroutine ("BackTitle", TargetNum);
 	}
 
-	IEnumerator BackTitle()
+	// The grabbed index is passed in, so a LockOn during the regrow does not switch objects.
+	IEnumerator BackTitle(int TargetNum)
 	{
 		var sp = TitleLog [TargetNum].GetComponent<SpriteRenderer> ();
 

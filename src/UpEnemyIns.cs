@@ -125,7 +125,7 @@ public class UpEnemyIns : SingletonMonoBehaviour<UpEnemyIns>
     {
         //カメラの現在位置を取得
         CameraPos_X = GameObject.Find("Main Camera").GetComponent<Transform>().transform.position.x;
-        int Bt = -1;
+        int Bt = Random.Range(0, Length);   // 0～8まで、0は超レア
 
         if(BatuIns > 0)
         {

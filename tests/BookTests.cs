@@ -139,6 +139,17 @@ public class BookTests : GameTest
         Assert.Equal(x, octopus.transform.position.x, 3);
         Host.Run(0.8f);
         Assert.Equal("Fish34_1", octopus.GetComponent<SpriteRenderer>().sprite.name);
+
+        // In a round, one that came in on the left goes right, as EnemyMove.CharaMove 1 says.
+        Host.Load("GameScene");
+        Game.NowGame = true;
+        var prefab = InsectPrefab();
+        prefab.name = "Fish34";
+        prefab.AddComponent<PersonalityMove>();
+        var fromLeft = (GameObject)Object.Instantiate(prefab, new Vector3(-8, 0, 5), Quaternion.identity);
+        fromLeft.GetComponent<EnemyMove>().CharaMove = 1;
+        Host.Run(0.5f);
+        Assert.True(fromLeft.transform.position.x > -7.1f);
         Assert.Empty(Host.Errors);
     }
 

@@ -108,6 +108,7 @@ public class EffectTests : GameTest
             item = Sprite("Item").gameObject;
             Host.Set(item.AddComponent<ItemMove>(), "Speed", 2f);
             Host.Set(item.GetComponent<ItemMove>(), "AlphaSpeed", 2f);
+            Host.Set(item.AddComponent<HitItem>(), "ItemNum", 2);
             flashItem = Sprite("FlashItem").gameObject;
             flashItem.AddComponent<BoxCollider2D>();
             flashItem.AddComponent<HitItem>().FlashObj = flash;
@@ -121,7 +122,10 @@ public class EffectTests : GameTest
             fish = Make<UpEnemyIns>("UpEnemyIns");
             fish.EXText = Host.Prefab("EXText");
             point = Make<Point>("Point0");
+            laser.AddComponent<LaserTrigger>().Mother = point.gameObject;
         });
+        foreach (var n in new[] { 1, 2, 3, 4, 5, 6, 7, 8, 99 })
+            Host.Resource("UpMoveFish/Fish" + n.ToString("00"), Host.Prefab("UpFish"));
         Host.Step();
         Assert.False(dragon.Counter.activeSelf);
         Host.Step();
@@ -130,25 +134,24 @@ public class EffectTests : GameTest
         dragon.ModeChange = false;
         Host.Step();
         Assert.True(Game.NowGame && ssButton.activeSelf);
+        var swimmers = Host.Get<GameObject[]>(fish, "Fish").Where(f => f != null).ToArray();
+        Assert.Equal(4, swimmers.Length);
 
         float x = item.transform.position.x;
         Host.Run(0.5f);
         Assert.Equal(x + 1, item.transform.position.x, 1);
-        item.GetComponent<ItemMove>().Hit = true;
+        Host.Trigger(item.transform, laser.GetComponent<BoxCollider2D>());
         Host.Run(0.25f);
         Assert.InRange(item.GetComponent<SpriteRenderer>().color.a, 0.4f, 0.6f);
         Assert.True(Host.RunUntil(() => item == null, 60));
 
-        var swimmer = new GameObject("UpFish");
-        Host.Get<GameObject[]>(fish, "Fish")[0] = swimmer;
         laser.transform.position = flashItem.transform.position;
         Host.Step();
         Assert.True(laser == null && flashItem == null);
         var panel = Object.FindObjectOfType<FlashPanel>();
         Assert.Equal(new Vector3(0.5f, 0, -5), panel.transform.position, new VectorNear());
-        panel.Mothername = "Point0";
-        Assert.True(Host.RunUntil(() => swimmer == null, 60));
-        Assert.Equal(150, point.Score);
+        Assert.True(Host.RunUntil(() => swimmers.All(f => f == null), 60));
+        Assert.Equal(600, point.Score);
         Assert.NotNull(GameObject.Find("EXText(Clone)"));
         Assert.True(Host.RunUntil(() => panel == null, 120));
 

@@ -61,6 +61,7 @@ public class MenuTests : GameTest
             letter = Sprite("TitleLog0");
             letter.transform.position = new Vector3(2, 3, 0);
             act.TitleLog.Add(letter.gameObject);
+            act.TitleLog.Add(Sprite("TitleLog1").gameObject);
             act.CharaSp.Add(new Sprite { name = "mouth shut" });
             act.CharaSp.Add(new Sprite { name = "mouth open" });
             title = Make<StartTitleMove>("Title").gameObject;
@@ -82,6 +83,8 @@ public class MenuTests : GameTest
         Assert.NotEmpty(bugs);
         Assert.All(bugs, b => Assert.Null(b.GetComponent<EnemyMove>()));
 
+        // This seed grabs letter 0 at 5 s, then letter 1 at 10 s while letter 0 still grows back.
+        Random.InitState(3);
         Host.Run(4.5f);
         Assert.Equal("mouth open", chara.GetComponent<SpriteRenderer>().sprite.name);
         Assert.True(tongue.transform.localScale.y > 0);
@@ -320,6 +323,7 @@ public class MenuTests : GameTest
         Assert.Equal("TitleScene", Application.loadedLevelName);
 
         shutter.LoadLevel("Picturebook");
+        shutter.LoadLevel("GameScene");
         Host.Step(10);
         shutter.LoadLevel("GameScene");
         Assert.NotNull(GameObject.Find("CanvasII"));
@@ -364,8 +368,9 @@ public class MenuTests : GameTest
         Assert.Equal("Picturebook", Application.loadedLevelName);
 
         Host.Build(() => Host.Set(Make<BackManager>("Back"), "Num", 2));
-        Host.Press(KeyCode.Escape);
         Host.Step();
+        Host.Hold(KeyCode.Escape, true);
+        Host.Step(3);
         Assert.Equal(1, UnityBeadSDK.ShowCount);
         Assert.Equal("Picturebook", Application.loadedLevelName);
 

@@ -37,6 +37,8 @@ public class ServiceTests : GameTest
         Ads.AdmobBannerRefresh(AdManager.BANNER_POS.BOTTOM);
         Assert.False(AdMob.Banners.ContainsKey(bottom.id));
         Assert.Equal(0, bottom.RefreshCount);
+        Ads.ShowBanner(AdManager.BANNER_POS.BOTTOM);
+        Assert.True(AdMobBanner(AdManager.BANNER_POS.BOTTOM).IsVisible);
 
         Language("ja-JP");
         Ads.ShowBanner(AdManager.BANNER_POS.BOTTOM_LEFT, false);
@@ -130,6 +132,18 @@ public class ServiceTests : GameTest
         Ads.GetRewardPoint(pay);
         Host.Step(2);
         Assert.Equal((35, 2), (paid, calls));
+
+        // A failed spend lets the next request through, which pays only what came since.
+        Tapjoy.AwardCurrency(10);
+        Ads.GetRewardPoint(pay);
+        Tapjoy.instance.Connected = false;
+        Host.Step(2);
+        Tapjoy.instance.Connected = true;
+        Tapjoy.AwardCurrency(1);
+        Ads.GetRewardPoint(pay);
+        Host.Step(2);
+        Assert.Equal((46, 4), (paid, calls));
+        Assert.Equal(0, Tapjoy.instance.Balance);
         Assert.Empty(Host.Errors);
     }
 
