@@ -69,7 +69,7 @@ public class AdManager : MonoBehaviour
 	//UnityAdsのID 管理画面で表示される。
 	public string UNITY_ADS_ID;
 	public bool UNITY_ADS_TEST;
-	private bool mUnityAdsRedyFlg = false;
+	private bool mUnityAdsReadyFlg = false;
 
 
 
@@ -107,13 +107,13 @@ public class AdManager : MonoBehaviour
 	private static float mGameScreenHeight;
 
 	//Tapjoy
-	private bool mTaojoyConnectSuccess = false;
+	private bool mTapjoyConnectSuccess = false;
 	private TapjoyCallMethod mTapjoyCallMethod;
 	/// <summary>
 	/// True from the moment a positive balance is handed out until the spend answers, done or
 	/// failed; new balance requests are blocked in the meantime.
 	/// </summary>
-	private bool mTaojoyRewardPointRequestWait = false;
+	private bool mTapjoyRewardPointRequestWait = false;
 	/// <summary>
 	/// The balance handed out and sent to be spent, until the spend is confirmed. A failed spend
 	/// leaves it on the Tapjoy side, so the next balance pays only what lies above it.
@@ -708,18 +708,18 @@ public class AdManager : MonoBehaviour
 	////////// /////////////////////////
 	public void ShowTapjoyOfferWall()
 	{
-		if( mTaojoyConnectSuccess == false ) return;
+		if( mTapjoyConnectSuccess == false ) return;
 		
 		TapjoyUnity.Tapjoy.ShowOffers();
 	}
 
 	public void GetRewardPoint(TapjoyCallMethod _method)
 	{
-		if( mTaojoyConnectSuccess == false ) return;
+		if( mTapjoyConnectSuccess == false ) return;
 
 		// Stores the callback and asks Tapjoy for the balance, unless a spend is still pending, in
 		// which case both the request and the new callback are dropped.
-		if( mTaojoyRewardPointRequestWait == false ) {
+		if( mTapjoyRewardPointRequestWait == false ) {
 			mTapjoyCallMethod = _method;
 			TapjoyUnity.Tapjoy.GetCurrencyBalance();
 		}
@@ -733,7 +733,7 @@ public class AdManager : MonoBehaviour
 	void HandleOnConnectSuccess() {
 		UnityEngine.Debug.Log("HandleOnConnectSuccess");
 
-		mTaojoyConnectSuccess = true;
+		mTapjoyConnectSuccess = true;
 
 	}
 
@@ -750,13 +750,13 @@ public class AdManager : MonoBehaviour
 	{
 		UnityEngine.Debug.Log ("C#: HandleGetCurrencyBalanceResponse: currencyName: " + currencyName + ", balance: " + balance);
 
-		if( mTaojoyConnectSuccess == false ) return;
+		if( mTapjoyConnectSuccess == false ) return;
 
 		// Hands the balance not yet paid to the callback once and clears the callback so a
 		// repeated response cannot pay twice, then spends the whole balance. A balance with
 		// nothing new leaves the callback stored for the next response.
 		if (balance > mTapjoySpendBalance && mTapjoyCallMethod != null) {	//ブーストポイント獲得
-			mTaojoyRewardPointRequestWait = true;
+			mTapjoyRewardPointRequestWait = true;
 			mTapjoyCallMethod(balance - mTapjoySpendBalance);
 			mTapjoyCallMethod = null;
 			mTapjoySpendBalance = balance;
@@ -779,7 +779,7 @@ public class AdManager : MonoBehaviour
 	{
 		UnityEngine.Debug.Log ("C#: HandleSpendCurrencyResponse: currencyName: " + currencyName + ", balance: " + balance);
 		// Clears the pending flag so GetRewardPoint can issue the next request.
-		mTaojoyRewardPointRequestWait = false;
+		mTapjoyRewardPointRequestWait = false;
 		mTapjoySpendBalance = 0;
 
 	}
@@ -790,7 +790,7 @@ public class AdManager : MonoBehaviour
 	{
 		UnityEngine.Debug.Log ("C#: HandleSpendCurrencyResponseFailure: " + error);
 		// The next request may go out; what was paid stays in mTapjoySpendBalance.
-		mTaojoyRewardPointRequestWait = false;
+		mTapjoyRewardPointRequestWait = false;
 
 	}
 	

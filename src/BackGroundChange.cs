@@ -13,9 +13,9 @@ public class BackGroundChange : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		MainSprite = GetComponent<SpriteRenderer> ();
-		string TYype = SingletonMonoBehaviour<GameManager>.Instance.Type;
+		string Type = SingletonMonoBehaviour<GameManager>.Instance.Type;
 	
-		if (TYype == "Type2B" || TYype == "Type4" || TYype == "Type4VS" || TYype == "Type2AVS") {
+		if (Type == "Type2B" || Type == "Type4" || Type == "Type4VS" || Type == "Type2AVS") {
 			MainSprite.sprite = Top;
 		} else {
 			MainSprite.sprite = Side;

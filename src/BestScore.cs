@@ -10,7 +10,7 @@ public class BestScore : MonoBehaviour
 
     private int BestScoreNum;
     private int[] Place = new int[10];
-    private int BeforNumber;
+    private int BeforeNumber;
 
     private Text BestScoreText;
 
@@ -18,11 +18,11 @@ public class BestScore : MonoBehaviour
 
     [SerializeField]
     private string Type;
-    private float TImeCounter;
+    private float TimeCounter;
     // Use this for initialization
     void Start()
     {
-        BeforNumber = 0;
+        BeforeNumber = 0;
     }
 
     // Update is called once per frame
@@ -30,27 +30,27 @@ public class BestScore : MonoBehaviour
     {
         Number = PlayerPrefs.GetInt(SingletonMonoBehaviour<GameManager>.Instance.Type);
 
-        TImeCounter += Time.deltaTime;
-        if (TImeCounter > Interval)
+        TimeCounter += Time.deltaTime;
+        if (TimeCounter > Interval)
         {
-            if (BeforNumber < Number)
+            if (BeforeNumber < Number)
             {
                 NumberPlace();
                 SpriteChange();
-                BeforNumber += Mathf.Max((Number / 30) * 2, 1);
+                BeforeNumber += Mathf.Max((Number / 30) * 2, 1);
             }
             else if (Number == 0)
             {
-                BeforNumber = Number;
+                BeforeNumber = Number;
                 WidthChange();
             }
             else
             {
-                BeforNumber = Number;
+                BeforeNumber = Number;
                 NumberPlace();
                 SpriteChange();
             }
-            TImeCounter = 0;
+            TimeCounter = 0;
         }
 
         WidthChange();
@@ -58,7 +58,7 @@ public class BestScore : MonoBehaviour
 
     void NumberPlace()
     {
-        int Num = BeforNumber;
+        int Num = BeforeNumber;
 
         int Count = 0;
 
@@ -94,9 +94,9 @@ public class BestScore : MonoBehaviour
     void WidthChange()
     {
         int WidthNum = 0;
-        if(BeforNumber != 0)
+        if(BeforeNumber != 0)
         {
-            WidthNum = (int)Mathf.Log10(BeforNumber) + 1;
+            WidthNum = (int)Mathf.Log10(BeforeNumber) + 1;
         }
         else
         {

@@ -33,7 +33,7 @@ public class ColFishMove : MonoBehaviour {
 
 		if (!Dis) {
 			if (CharacterNumber != 34) {       // ムシャルトでなければ
-				CharaCterMove ();
+				CharacterMove ();
 			} else {		//ムシャルトなら
 				GetComponent<PersonalityMove> ().OctopusMove ();
 			}
@@ -66,7 +66,7 @@ public class ColFishMove : MonoBehaviour {
 	}
 
 	//　キャラの移動(ランダムか直線か)
-	void CharaCterMove () {
+	void CharacterMove () {
 		Rad += Up * Time.deltaTime;  // 0.016秒
 
 		switch (InsPos) {

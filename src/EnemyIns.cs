@@ -73,10 +73,10 @@ public class EnemyIns : SingletonMonoBehaviour<EnemyIns>
 	void IntervalChange ()
 	{
 		float Speed =Time.time-StartTime;
-		NomalInterval (Speed);
+		NormalInterval (Speed);
 	}
 
-	void NomalInterval (float TT)
+	void NormalInterval (float TT)
 	{
 		if (TT < 15) {
 			InsInterval = 6;

@@ -68,7 +68,7 @@ public class EnemyMove : MonoBehaviour
             if (SpriteMove.enabled == false)
             {
                 //動く関数
-                CharaCterMove();
+                CharacterMove();
             }
 
             //ダメージを受けた敵のスケールを変更処理
@@ -143,7 +143,7 @@ public class EnemyMove : MonoBehaviour
 
     }
 
-    void CharaCterMove()
+    void CharacterMove()
     {
         //左に移動
         if (CharaMove == 0)

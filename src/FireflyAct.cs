@@ -57,15 +57,15 @@ public class FireflyAct : MonoBehaviour
 
     IEnumerator FadeIn()
     {
-        float Alphe = 0;
+        float Alpha = 0;
         Color LightColor = LightSp.color;
         LightColor.a = 0;
 
         LightObj.transform.localScale = Vector3.zero;
-        while (Alphe <= 1)
+        while (Alpha <= 1)
         {
-            Alphe += Time.deltaTime * SPEED;
-            MySp.color = new Color(1, 1, 1, Alphe);
+            Alpha += Time.deltaTime * SPEED;
+            MySp.color = new Color(1, 1, 1, Alpha);
 
             LightColor.a += Time.deltaTime * SPEED / 2;
             LightSp.color = LightColor;
@@ -79,12 +79,12 @@ public class FireflyAct : MonoBehaviour
 
     IEnumerator FadeOut()
     {
-        float Alphe = 1;
+        float Alpha = 1;
         Color LightColor = LightSp.color;
-        while (Alphe >= 0)
+        while (Alpha >= 0)
         {
-            Alphe -= Time.deltaTime * SPEED;
-            MySp.color = new Color(1, 1, 1, Alphe);
+            Alpha -= Time.deltaTime * SPEED;
+            MySp.color = new Color(1, 1, 1, Alpha);
 
             LightColor.a -= Time.deltaTime * SPEED / 2;
             LightSp.color = LightColor;

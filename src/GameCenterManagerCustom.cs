@@ -147,9 +147,9 @@ public class GameCenterManagerCustom : MonoBehaviour {
 
         // Compares the name of the SystemLanguage enum: 0 for Japanese, 1 for any other language.
         if (Application.systemLanguage.ToString().Equals("Japanese"))
-            mLanguege = 0;
+            mLanguage = 0;
         else
-            mLanguege = 1;
+            mLanguage = 1;
     }
 
     public static GameCenterManagerCustom instance
@@ -245,7 +245,7 @@ public class GameCenterManagerCustom : MonoBehaviour {
 
 
 
-   private int mLanguege;
+   private int mLanguage;
 
 
     //汎用

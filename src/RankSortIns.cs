@@ -47,7 +47,7 @@ public class RankSortIns : MonoBehaviour
         ArrangementInsert();
         Sort();
         FramePosSet();
-        SamevalueChek();
+        SameValueCheck();
     }
 
     void ImagePos()
@@ -96,7 +96,7 @@ public class RankSortIns : MonoBehaviour
         }
     }
 
-    void SamevalueChek()
+    void SameValueCheck()
     {
         for (int i = 0; i + 1 < Length; i++)
         {

@@ -25,9 +25,9 @@ public class ScoreText : MonoBehaviour
     [SerializeField]
     private string Type;
     private int[] Place = new int[10];
-    private int BeforNumber;
+    private int BeforeNumber;
 
-    private float TImeCounter;
+    private float TimeCounter;
 
     Image DecSp;
 
@@ -43,29 +43,29 @@ public class ScoreText : MonoBehaviour
     {
         if (Finish)
             return;
-        TImeCounter += Time.deltaTime;
-        if (TImeCounter > Interval)
+        TimeCounter += Time.deltaTime;
+        if (TimeCounter > Interval)
         {
-            if (BeforNumber < Number)
+            if (BeforeNumber < Number)
             {
                 NumberPlace();
                 SpriteChange();
-                BeforNumber += Mathf.Max((Number / 30) * 2, 1);
+                BeforeNumber += Mathf.Max((Number / 30) * 2, 1);
             }
             else if (Number == 0)
             {
-                BeforNumber = Number;
+                BeforeNumber = Number;
                 WidthChange();
                 Finish = true;
             }
             else
             {
-                BeforNumber = Number;
+                BeforeNumber = Number;
                 NumberPlace();
                 SpriteChange();
                 Finish = true;
             }
-            TImeCounter = 0;
+            TimeCounter = 0;
         }
 
         WidthChange();
@@ -73,7 +73,7 @@ public class ScoreText : MonoBehaviour
 
     void NumberPlace()
     {
-        int Num = BeforNumber;
+        int Num = BeforeNumber;
 
         int Count = 0;
 
@@ -109,9 +109,9 @@ public class ScoreText : MonoBehaviour
     void WidthChange()
     {
         int WidthNum = 0;
-        if (BeforNumber != 0)
+        if (BeforeNumber != 0)
         {
-            WidthNum = (int)Mathf.Log10(BeforNumber) + 1;
+            WidthNum = (int)Mathf.Log10(BeforeNumber) + 1;
         }
         else
         {
@@ -126,7 +126,7 @@ public class ScoreText : MonoBehaviour
     void OnEnable()
     {
         Finish = false;
-        BeforNumber = 0;
+        BeforeNumber = 0;
 
         TotalPeople = SingletonMonoBehaviour<GameManager>.Instance.PLayerNum;
 

@@ -7,8 +7,8 @@ using UnityEngine;
 
 public class SizeDown : MonoBehaviour {
 
-	Vector3 LeftAiCednterPos;
-	Vector3 RightAiCenterPs;
+	Vector3 LeftAiCenterPos;
+	Vector3 RightAiCenterPos;
 	float Size;
 	[SerializeField]
 	float Down;
@@ -27,8 +27,8 @@ public class SizeDown : MonoBehaviour {
 
 	void Start () {
 		Size = transform.localScale.x;
-		LeftAiCednterPos = new Vector3 (0.52f, 0.49f,0f);
-		RightAiCenterPs = new Vector3 (0.75f, 0.53f,0f);
+		LeftAiCenterPos = new Vector3 (0.52f, 0.49f,0f);
+		RightAiCenterPos = new Vector3 (0.75f, 0.53f,0f);
 
 		// Values 0 to 3: 0 reverses the left eye, 1 the right, 2 both and 3 neither, so each
 		// outcome has a one-in-four chance.
@@ -80,9 +80,9 @@ public class SizeDown : MonoBehaviour {
 		AngleRight += SpeedRight * Time.deltaTime * Mathf.Deg2Rad;
 
         //左目の移動角
-		AiLeft.transform.localPosition = LeftAiCednterPos + new Vector3 (Mathf.Cos (AngleLeft), Mathf.Sin (AngleLeft), 0) / 16;
+		AiLeft.transform.localPosition = LeftAiCenterPos + new Vector3 (Mathf.Cos (AngleLeft), Mathf.Sin (AngleLeft), 0) / 16;
 		//右目の移動角
-        AiRight.transform.localPosition = RightAiCenterPs + new Vector3 (Mathf.Cos (AngleRight), Mathf.Sin (AngleRight), 0) / 16;
+        AiRight.transform.localPosition = RightAiCenterPos + new Vector3 (Mathf.Cos (AngleRight), Mathf.Sin (AngleRight), 0) / 16;
 	}
 
 	// タッチによって動く
@@ -100,7 +100,7 @@ public class SizeDown : MonoBehaviour {
 		AngleLeft = Mathf.Atan2(y, x);
 
 		//AIの移動角をタッチした座標のAngleに設定。
-		AiLeft.transform.localPosition = LeftAiCednterPos + new Vector3 (Mathf.Cos (AngleLeft), Mathf.Sin (AngleLeft), 0) / 16;
+		AiLeft.transform.localPosition = LeftAiCenterPos + new Vector3 (Mathf.Cos (AngleLeft), Mathf.Sin (AngleLeft), 0) / 16;
 
 
 		float px = position.x - AiRight.transform.position.x;
@@ -109,6 +109,6 @@ public class SizeDown : MonoBehaviour {
 		AngleRight = Mathf.Atan2(py, px);
 
 		//位置を初期化。
-		AiRight.transform.localPosition = RightAiCenterPs + new Vector3 (Mathf.Cos (AngleRight), Mathf.Sin (AngleRight), 0) / 16;
+		AiRight.transform.localPosition = RightAiCenterPos + new Vector3 (Mathf.Cos (AngleRight), Mathf.Sin (AngleRight), 0) / 16;
 	}
 }

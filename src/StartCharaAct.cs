@@ -118,8 +118,8 @@ public class StartCharaAct : MonoBehaviour {
 	{
 		var sp = TitleLog [TargetNum].GetComponent<SpriteRenderer> ();
 
-		float Alphe = 0;
-		sp.color = new Color (1, 1, 1, Alphe);
+		float Alpha = 0;
+		sp.color = new Color (1, 1, 1, Alpha);
 
 		//消えた後元の場所に戻しておく。
 		TitleLog[TargetNum].transform.localScale = Vector3.zero;
@@ -128,8 +128,8 @@ public class StartCharaAct : MonoBehaviour {
 
 
 		while (TitleLog [TargetNum].transform.localScale.x <= 1) {
-			Alphe += Time.deltaTime;
-			sp.color = new Color (1, 1, 1, Alphe);
+			Alpha += Time.deltaTime;
+			sp.color = new Color (1, 1, 1, Alpha);
 
 			TitleLog [TargetNum].transform.localScale += Vector3.one * Time.deltaTime;
 			TitleLog [TargetNum].transform.Rotate (0,0,10);

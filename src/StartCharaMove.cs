@@ -40,7 +40,7 @@ public class StartCharaMove : MonoBehaviour {
 	void Update()
     {
 		//キャラを動く。
-		CharaCterMove ();
+		CharacterMove ();
 
 		//キャラを消す処理。
 		bool desLimit = DesPosSelect();
@@ -67,7 +67,7 @@ public class StartCharaMove : MonoBehaviour {
 
 	}
 
-	void CharaCterMove()
+	void CharacterMove()
 	{
 		//移動開始地点毎に移動を分ける。
 		if (CharaMove == 0) {

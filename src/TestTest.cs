@@ -16,10 +16,10 @@ public class TestTest : MonoBehaviour {
 		YMD = DateTime.Now.ToString ("yyMMdd");
 
 		int year = int.Parse(DateTime.Now.ToString ("yy"));
-		int mount = int.Parse( DateTime.Now.ToString ("MM"));
+		int month = int.Parse( DateTime.Now.ToString ("MM"));
 		int day = int.Parse( DateTime.Now.ToString ("dd"));
 
-		Debug.Log ("年" + year + "月" + mount + "日" + day);
+		Debug.Log ("年" + year + "月" + month + "日" + day);
 
 		int Da = day - 1;
 

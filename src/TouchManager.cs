@@ -34,13 +34,13 @@ public class TouchManager : MonoBehaviour {
                 Vector3 touchPos = Camera.main.ScreenToWorldPoint(t.position);
 
 //Collider2Dはボタンについているやつ
-                Collider2D collition2d = Physics2D.OverlapPoint(touchPos);
+                Collider2D collision2d = Physics2D.OverlapPoint(touchPos);
                 // Only a collider on an object named "Hand" counts, and that object must also
                 // carry ButtonPuss for the call to succeed.
-                if (collition2d && collition2d.gameObject.name == "Hand")
+                if (collision2d && collision2d.gameObject.name == "Hand")
                 {
 //ボタンスクリプトのやつ
-                    var button = collition2d.gameObject.GetComponent<ButtonPuss>();
+                    var button = collision2d.gameObject.GetComponent<ButtonPuss>();
 //押した時の処理
                     button.OnButton();
                 }
@@ -57,14 +57,14 @@ public class TouchManager : MonoBehaviour {
             Vector3 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
 //オブジェクトのタグを判別
-            Collider2D collition2d = Physics2D.OverlapPoint(touchPos);
+            Collider2D collision2d = Physics2D.OverlapPoint(touchPos);
             // GetMouseButton is true on every frame the button is held. Unlike the touch path,
             // which acts only on TouchPhase.Began, holding the button calls OnButton once per
             // frame.
-            if (collition2d && collition2d.gameObject.name == "Hand")
+            if (collision2d && collision2d.gameObject.name == "Hand")
             {
 //ボタンを押したときの処理
-                var button = collition2d.gameObject.GetComponent<ButtonPuss>();
+                var button = collision2d.gameObject.GetComponent<ButtonPuss>();
                 button.OnButton();
             }
         }

@@ -76,7 +76,7 @@ public class UpEnemyIns : SingletonMonoBehaviour<UpEnemyIns>
         }
         else
         {
-            NomalInterval(Time);
+            NormalInterval(Time);
         }
     }
 
@@ -96,7 +96,7 @@ public class UpEnemyIns : SingletonMonoBehaviour<UpEnemyIns>
         }
     }
 
-    void NomalInterval(float TT)
+    void NormalInterval(float TT)
     {
         if (TT < 15.0f)
         {

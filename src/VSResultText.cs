@@ -9,46 +9,46 @@ public class VSResultText : MonoBehaviour
     public Sprite[] NumSprite = new Sprite[10];
     private int[] Place = new int[10];
     public int Number;
-    private int BeforNumber;
+    private int BeforeNumber;
 
     [SerializeField]
     private string Type;
-    private float TImeCounter;
+    private float TimeCounter;
     public bool CountFinish;
     public GameObject Launcher;
     // Use this for initialization
     void Start()
     {
         CountFinish = false;
-        BeforNumber = 0;
+        BeforeNumber = 0;
     }
 
     // Update is called once per frame
     void Update()
     {
-        TImeCounter += Time.deltaTime;
-        if (TImeCounter > Interval)
+        TimeCounter += Time.deltaTime;
+        if (TimeCounter > Interval)
         {
-            if (BeforNumber < Number)
+            if (BeforeNumber < Number)
             {
                 NumberPlace();
                 SpriteChange();
-                BeforNumber += Mathf.Max(Number / 30, 1);
+                BeforeNumber += Mathf.Max(Number / 30, 1);
             }
             else if (Number == 0)
             {
-                BeforNumber = Number;
+                BeforeNumber = Number;
                 WidthChange();
                 CountFinish = true;
             }
             else
             {
-                BeforNumber = Number;
+                BeforeNumber = Number;
                 NumberPlace();
                 SpriteChange();
                 CountFinish = true;
             }
-            TImeCounter = 0;
+            TimeCounter = 0;
         }
 
         WidthChange();
@@ -56,7 +56,7 @@ public class VSResultText : MonoBehaviour
 
     void NumberPlace()
     {
-        int Num = BeforNumber;
+        int Num = BeforeNumber;
 
         int Count = 0;
 
@@ -92,9 +92,9 @@ public class VSResultText : MonoBehaviour
     void WidthChange()
     {
         int WidthNum = 0;
-        if (BeforNumber != 0)
+        if (BeforeNumber != 0)
         {
-            WidthNum = (int)Mathf.Log10(BeforNumber) + 1;
+            WidthNum = (int)Mathf.Log10(BeforeNumber) + 1;
         }
         else
         {

@@ -7,16 +7,16 @@ public class VsMode : MonoBehaviour {
 	SpriteRenderer MainSprite;
 	public GameObject Frame;
 	public GameObject EndText;
-	float TimeCounrt;
+	float TimeCounter;
 	int Count;
 
 	void Start () {
-		TimeCounrt = 0;
+		TimeCounter = 0;
 		Count = 60;
 		MainSprite = GetComponent<SpriteRenderer> ();
-		string TYype = SingletonMonoBehaviour<GameManager>.Instance.Type;
+		string Type = SingletonMonoBehaviour<GameManager>.Instance.Type;
 
-		if (TYype=="Type4"||TYype=="Type4VS"||TYype=="Type2BVS") {
+		if (Type=="Type4"||Type=="Type4VS"||Type=="Type2BVS") {
 			MainSprite.sprite = Top;
 		} else {
 			MainSprite.sprite = Side;
@@ -26,18 +26,18 @@ public class VsMode : MonoBehaviour {
 
 	void Update () {
 		if (SingletonMonoBehaviour<GameManager>.Instance.NowGame && SingletonMonoBehaviour<GameManager>.Instance.Vs) {
-			TimeCounrt += Time.deltaTime;
+			TimeCounter += Time.deltaTime;
 		}
 
 		if (Count > 0) {
-			if (TimeCounrt > 1||Input.GetKey(KeyCode.LeftArrow)) {
+			if (TimeCounter > 1||Input.GetKey(KeyCode.LeftArrow)) {
 				GameObject.Find ("TimeCounter" + Count.ToString ("00")).SetActive (false);
 				Count--;
 				if (Count == 0) {
 					SingletonMonoBehaviour<GameManager>.Instance.NowGame = false;
 					EndText.GetComponent<GameOverText>().Finish(true);
 				}
-				TimeCounrt = 0;
+				TimeCounter = 0;
 			}
 		}
 	}
