@@ -27,14 +27,14 @@ public class BackFishMove : MonoBehaviour {
 	}
 
 	void MoveChild() {
-		Vector2 TestVec = Vector2.zero;
+		Vector2 MoveVec = Vector2.zero;
 		if (TimeCounter > Interval) {
-			TestVec = new Vector2 (Random.Range (-1f, 1f) ,(Random.Range (-2f, 2f))) * Time.deltaTime; 
+			MoveVec = new Vector2 (Random.Range (-1f, 1f) ,(Random.Range (-2f, 2f))) * Time.deltaTime; 
 			TimeCounter = 0;
 		}
 				
-		Vector3 Test = transform.localPosition + new Vector3 (TestVec.x, TestVec.y, 0f);
-		transform.localPosition = new Vector3 (Mathf.Clamp (Test.x, -1f, 3f), Mathf.Clamp (Test.y, -5f, 5f), transform.localPosition.z);
+		Vector3 NextPos = transform.localPosition + new Vector3 (MoveVec.x, MoveVec.y, 0f);
+		transform.localPosition = new Vector3 (Mathf.Clamp (NextPos.x, -1f, 3f), Mathf.Clamp (NextPos.y, -5f, 5f), transform.localPosition.z);
 	}
 
 	//　魚の方向の指定

@@ -25,12 +25,12 @@ public class BackGroundSpChange : MonoBehaviour {
 	public void Change (int num) {
 		DammyBg.color = new Color (1, 1, 1, 1);   // ここで黒テクスチャを上げる
 
-		int TestNum = num - 1;
+		int BeforeNum = num - 1;
 		if (num == 0) {
-			TestNum = 3;
+			BeforeNum = 3;
 		}
 
-		DammyBg.sprite = bgSp [TestNum];
+		DammyBg.sprite = bgSp [BeforeNum];
 		MainSp.sprite = bgSp [num];
 
 		StartCoroutine ("Fade");

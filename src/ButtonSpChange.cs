@@ -16,11 +16,11 @@ public class ButtonSpChange : MonoBehaviour {
 	public void Change (int num) {
 		Dammy.color = new Color (1, 1, 1, 1);   // ここで黒テクスチャを上げる
 
-		int TestNum = num - 1;
+		int BeforeNum = num - 1;
 		if (num == 0) {
-			TestNum = 3;
+			BeforeNum = 3;
 		}
-		Dammy.sprite = ButtonSp [TestNum];
+		Dammy.sprite = ButtonSp [BeforeNum];
 		MainSp.sprite = ButtonSp [num];
 
 		StartCoroutine ("Fade");

@@ -19,12 +19,12 @@ public class CharaSpChange : MonoBehaviour {
 	public void Change (int num) {
 		Dammy.color = new Color (1, 1, 1, 1);   // ここで黒テクスチャを上げる
 
-		int TestNum = num - 1;
+		int BeforeNum = num - 1;
 		if (num == 0) {
-			TestNum = 3;
+			BeforeNum = 3;
 		}
 
-		Dammy.sprite = CharaSp [TestNum];
+		Dammy.sprite = CharaSp [BeforeNum];
 		MainSp.sprite = CharaSp [num];
 
 		Type = num;

@@ -21,16 +21,16 @@ public class Decision : MonoBehaviour
 
         if (Count == StArray.Count)
         {
-            int Tmp = 0;
+            int Top = 0;
             for (int i = 1; i < StArray.Count; i++)
             {
-                if (StArray[Tmp].Number < StArray[i].Number)
+                if (StArray[Top].Number < StArray[i].Number)
                 {
-                    Tmp = i;
+                    Top = i;
                 }
             }
 
-            if (StArray[Tmp].Number == 0)
+            if (StArray[Top].Number == 0)
             {
                 Debug.Log("最高得点が０てんなので処理をやあめます");
                 Destroy(this);
@@ -38,7 +38,7 @@ public class Decision : MonoBehaviour
             }
             for (int i = 0; i < StArray.Count; i++)
             {
-                if (StArray[i].Number == StArray[Tmp].Number)
+                if (StArray[i].Number == StArray[Top].Number)
                 {
                     StArray[i].DisWinobj();
                 }

@@ -72,19 +72,19 @@ public class EnemyIns : SingletonMonoBehaviour<EnemyIns>
 
 	void IntervalChange ()
 	{
-		float Speed =Time.time-StartTime;
-		NormalInterval (Speed);
+		float PlayTime =Time.time-StartTime;
+		NormalInterval (PlayTime);
 	}
 
-	void NormalInterval (float TT)
+	void NormalInterval (float PlayTime)
 	{
-		if (TT < 15) {
+		if (PlayTime < 15) {
 			InsInterval = 6;
-		} else if (TT < 50) {
+		} else if (PlayTime < 50) {
 			InsInterval = 5.5f;
-		} else if (TT < 80) {
+		} else if (PlayTime < 80) {
 			InsInterval = 5;
-		} else if (TT < 130) {
+		} else if (PlayTime < 130) {
 			InsInterval = 4.5f;
 		} else {
 			InsInterval = 4;

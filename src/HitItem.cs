@@ -42,10 +42,10 @@ public class HitItem : MonoBehaviour
                     //フラッシュさせて時間差で全消し
                     //生成
                     GameObject Parent = GameObject.Find("Main Camera");
-                    GameObject Fla=Instantiate(FlashObj, 
+                    GameObject Flash=Instantiate(FlashObj, 
                         new Vector3(Parent.transform.position.x,Parent.transform.position.y,-5.0f), Quaternion.identity) as GameObject;
 
-                    Fla.GetComponent<FlashPanel>().Mothername = Mother;
+                    Flash.GetComponent<FlashPanel>().Mothername = Mother;
                         //レーザーを消す
                         Destroy(col.gameObject) ;
                     

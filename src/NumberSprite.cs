@@ -8,7 +8,7 @@ public class NumberSprite : MonoBehaviour {
 	public List<UnityEngine.UI.Image> NumIm = new List<UnityEngine.UI.Image>();
 	List<int> Place = new List<int>();  // 桁数用の配列
 	int DisNumber;     // 概念用の初期値
-	int ten = 100; // 減算時に足す用
+	int Diff = 100; // 減算時に足す用
 
 	// Use this for initialization
 	void Start () {
@@ -22,7 +22,7 @@ public class NumberSprite : MonoBehaviour {
 		}
 
 		if (DisNumber < Number) {
-			DisNumber += Mathf.Max (1, ten/15);
+			DisNumber += Mathf.Max (1, Diff/15);
 		} else if (DisNumber >= Number) { // 減算時、Number以下になってしまったら
 			DisNumber = Number;
 		}
@@ -32,15 +32,15 @@ public class NumberSprite : MonoBehaviour {
 	}
 
 	void NumberPlace () {
-		int ld = DisNumber;
+		int Rest = DisNumber;
 		int place = 0;
 
 		place = 0;
-		while (ld != 0 || place < NumIm.Count)
+		while (Rest != 0 || place < NumIm.Count)
 		{
-			int num = ld % 10;
+			int num = Rest % 10;
 			Place.Add (num);
-			ld = ld / 10;
+			Rest = Rest / 10;
 			place++;
 		}
 	}
@@ -58,6 +58,6 @@ public class NumberSprite : MonoBehaviour {
 
 	public void ScoreChange (int Score) {
 		Number = Score;
-		ten = Number - DisNumber;
+		Diff = Number - DisNumber;
 	}
 }

@@ -85,20 +85,20 @@ public class RankIns : MonoBehaviour
     /// <summary> スプライトを変える </summary>
     void SpriteChange()
     {
-        int Num;
-        Num = PointSc.Score;
+        int Score;
+        Score = PointSc.Score;
          
         ShowNum = 0;
 
-        if (Num > 15000)
+        if (Score > 15000)
         {
             ShowNum = 3;
         }
-        else if (Num > 10000)
+        else if (Score > 10000)
         {
             ShowNum = 2;
         }
-        else if (Num > 5000)
+        else if (Score > 5000)
         {
             ShowNum = 1;
         }

@@ -17,7 +17,7 @@ public class ScoreText : MonoBehaviour
 
     public Point PointSc;
     SumPoint point;
-    private int HSDate;
+    private int HighScore;
     public int Number;
 
     public bool Finish;
@@ -136,16 +136,16 @@ public class ScoreText : MonoBehaviour
             WinObj.SetActive(false);
         }
 
-        int LifeNum = 0;
+        int DeadNum = 0;
         for (int i = 0; i < TotalPeople; i++)
         {
             if (!SingletonMonoBehaviour<GameManager>.Instance.Life[i])
             {
-                LifeNum++;
+                DeadNum++;
             }
         }
 
-        if(TotalPeople == 2 && LifeNum >= 1)
+        if(TotalPeople == 2 && DeadNum >= 1)
         {
             bool Tmp = SingletonMonoBehaviour<GameManager>.Instance.Life[PlayerNum];
 
@@ -166,7 +166,7 @@ public class ScoreText : MonoBehaviour
 
 
 
-        if (TotalPeople == 4 && LifeNum >= 3)
+        if (TotalPeople == 4 && DeadNum >= 3)
         {
             if (SingletonMonoBehaviour<GameManager>.Instance.Life[PlayerNum])
             {
@@ -197,15 +197,15 @@ public class ScoreText : MonoBehaviour
 
     void BestScoreTypeCompare()
     {
-        HSDate = PlayerPrefs.GetInt(SingletonMonoBehaviour<GameManager>.Instance.Type);
+        HighScore = PlayerPrefs.GetInt(SingletonMonoBehaviour<GameManager>.Instance.Type);
     }
 
     void BestCompare()
     {
-        if (HSDate < Number)
+        if (HighScore < Number)
         {
-            HSDate = Number;
-            PlayerPrefs.SetInt(SingletonMonoBehaviour<GameManager>.Instance.Type, HSDate);
+            HighScore = Number;
+            PlayerPrefs.SetInt(SingletonMonoBehaviour<GameManager>.Instance.Type, HighScore);
             NewRecord.SetActive(true);
             SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("newrecord", 0.0F);
         }

@@ -59,7 +59,7 @@ public class StartCharaIns : MonoBehaviour {
 	void InsChara()
 	{
 		//キャラクター数を用意する。
-		int charaLimit = Random.Range(0, Insect.Count);
+		int chara = Random.Range(0, Insect.Count);
 		//生成する方向を決める。
 		int side = Random.Range(0, 2);
 
@@ -79,10 +79,10 @@ public class StartCharaIns : MonoBehaviour {
 		}
 
 		//生成して、プレハブを設定をする。
-		var Ign = Instantiate(Insect[charaLimit], InsPos, Quaternion.Euler(Rotate)) as GameObject;
+		var ins = Instantiate(Insect[chara], InsPos, Quaternion.Euler(Rotate)) as GameObject;
 
 		//EnemyScを消去
-		Destroy (Ign.GetComponent<EnemyMove> ());
-		Ign.AddComponent<StartCharaMove> ().CharaMove = side;
+		Destroy (ins.GetComponent<EnemyMove> ());
+		ins.AddComponent<StartCharaMove> ().CharaMove = side;
 	}
 }

@@ -6,17 +6,17 @@ public class StartPanel : MonoBehaviour {
 	public GameObject Panel;
 	public bool Display;
 	public Sprite Help;
-	int On;
+	int First;
 	float Ha;
 
-	bool TR = true;    // タップ有効
-	bool tch;
+	bool CanTap = true;    // タップ有効
+	bool Touched;
 
 	// Use this for initialization
 	void Start () {
-		On = PlayerPrefs.GetInt ("First");
+		First = PlayerPrefs.GetInt ("First");
 
-		if (On == 0) {
+		if (First == 0) {
 			StartPanelIns ();
 			PlayerPrefs.SetInt ("First", 1);
 		}
@@ -24,17 +24,17 @@ public class StartPanel : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (TR) {
+		if (CanTap) {
 			if (Input.touchCount > 0 || Input.GetKeyDown (KeyCode.T)) {
-				tch = true;
+				Touched = true;
 			}
 		}
 
-		if (tch) {
-			TR = false;
+		if (Touched) {
+			CanTap = false;
 			FishIns.SetActive (true);
 			Panel.SetActive (true);
-			tch = false;
+			Touched = false;
 			Display = false;
 		}
 	}
@@ -43,20 +43,20 @@ public class StartPanel : MonoBehaviour {
 	public void CollectHelp () {
 		StartPanelIns ();
 		Display = true;
-		TR = false;
+		CanTap = false;
 		StartCoroutine ("Space");
 	}
 
 	void StartPanelIns () {
 		FishIns.SetActive (false);
-		GameObject PF = GameObject.Find ("FishPanel");
-		PF.GetComponent<UnityEngine.UI.Image> ().sprite = Help;
-		PF.GetComponent<ColPanel> ().Hit ();
+		GameObject FishPanel = GameObject.Find ("FishPanel");
+		FishPanel.GetComponent<UnityEngine.UI.Image> ().sprite = Help;
+		FishPanel.GetComponent<ColPanel> ().Hit ();
 		Ha = 1;
 	}
 
 	IEnumerator Space () {
 		yield return new WaitForSeconds (1.0f) ;
-		TR = true;
+		CanTap = true;
 	}
 }

@@ -21,9 +21,9 @@ public class TestTest : MonoBehaviour {
 
 		Debug.Log ("年" + year + "月" + month + "日" + day);
 
-		int Da = day - 1;
+		int PrevDay = day - 1;
 
-		Debug.Log (Da);
+		Debug.Log (PrevDay);
 
 	}
 	

@@ -60,17 +60,17 @@ public class TimeCounter : MonoBehaviour {
         }
 
         //秒の数字、十の位と一の位にわける
-        int time_00 = (int)Timer;
+        int Seconds = (int)Timer;
         // For Timer 12.7: 12 gives ones 2 and tens 1. NumberSp needs entries 0–9, and Timer must
         // stay under 100 for the tens index.
-        int time_0 = time_00 % 10;
-        int time_1 = time_00 / 10;
+        int Ones = Seconds % 10;
+        int Tens = Seconds / 10;
 
         //一の位の方
-        CountObj[0].sprite = NumberSp[time_0];
+        CountObj[0].sprite = NumberSp[Ones];
 
         //0秒以上なら普通でいい、0の時は左
-        if (time_1 != 0) CountObj[1].sprite = NumberSp[time_1];
+        if (Tens != 0) CountObj[1].sprite = NumberSp[Tens];
         else
         {
             CountObj[1].color = Color.clear;

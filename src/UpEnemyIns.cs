@@ -68,25 +68,25 @@ public class UpEnemyIns : SingletonMonoBehaviour<UpEnemyIns>
     //生成間隔の変更関数
     void IntervalChange()
     {
-        float Time = UnityEngine.Time.time - StartTime;
+        float PlayTime = Time.time - StartTime;
 
         if (GameManager.Instance.Vs)
         {
-            Hard(Time);
+            Hard(PlayTime);
         }
         else
         {
-            NormalInterval(Time);
+            NormalInterval(PlayTime);
         }
     }
 
-    void Hard(float TT)
+    void Hard(float PlayTime)
     {
-        if (TT < 20.0f)
+        if (PlayTime < 20.0f)
         {
             InsInterval = 4.0f;
         }
-        else if (TT < 40.0f)
+        else if (PlayTime < 40.0f)
         {
             InsInterval = 2.0f;
         }
@@ -96,21 +96,21 @@ public class UpEnemyIns : SingletonMonoBehaviour<UpEnemyIns>
         }
     }
 
-    void NormalInterval(float TT)
+    void NormalInterval(float PlayTime)
     {
-        if (TT < 15.0f)
+        if (PlayTime < 15.0f)
         {
             InsInterval = 6.0f;
         }
-        else if (TT < 50.0f)
+        else if (PlayTime < 50.0f)
         {
             InsInterval = 4.0f;
         }
-        else if (TT < 80.0f)
+        else if (PlayTime < 80.0f)
         {
             InsInterval = 3.0f;
         }
-        else if (TT < 130.0f)
+        else if (PlayTime < 130.0f)
         {
             InsInterval = 2.0f;
         }
@@ -125,7 +125,7 @@ public class UpEnemyIns : SingletonMonoBehaviour<UpEnemyIns>
     {
         //カメラの現在位置を取得
         CameraPos_X = GameObject.Find("Main Camera").GetComponent<Transform>().transform.position.x;
-        int Bt = Random.Range(0, Length);   // 0～8まで、0は超レア
+        int FishNum = Random.Range(0, Length);   // 0～8まで、0は超レア
 
         if(BatuIns > 0)
         {
@@ -202,13 +202,13 @@ public class UpEnemyIns : SingletonMonoBehaviour<UpEnemyIns>
         {
 
             //アンコウのとき
-            if (Bt > 0)
+            if (FishNum > 0)
             {
                 Fish[No] = Instantiate(
-                Resources.Load<GameObject>("UpMoveFish/Fish" + Bt.ToString("00")), InsDesPos, Quaternion.Euler(InsDesRo)) as GameObject;
+                Resources.Load<GameObject>("UpMoveFish/Fish" + FishNum.ToString("00")), InsDesPos, Quaternion.Euler(InsDesRo)) as GameObject;
             }
             //超レアのとき
-            else if (Bt == 0)
+            else if (FishNum == 0)
             {
                 Fish[No] = Instantiate(
                 Resources.Load<GameObject>("UpMoveFish/Fish99"), InsDesPos, Quaternion.Euler(InsDesRo)) as GameObject;
