@@ -39,8 +39,7 @@ public class ColFishMove : MonoBehaviour {
 			}
 		}
 
-		bool T = DesPosSelect ();
-		if (T) {
+		if (DesPosSelect ()) {
 			Destroy (gameObject);
 		}
 	}

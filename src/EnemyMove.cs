@@ -84,9 +84,7 @@ public class EnemyMove : MonoBehaviour
         }
 
         //画面外に行ったら消す
-        bool move = DesPosSelect();
-
-        if (move)
+        if (DesPosSelect())
         {
             Destroy(gameObject);
 

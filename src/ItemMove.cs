@@ -27,7 +27,7 @@ public class ItemMove : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        float CameraPos_X = GameObject.Find("Main Camera").GetComponent<Transform>().transform.position.x;
+        float CameraPos_X = GameObject.Find("Main Camera").transform.position.x;
 
         if (GameManager.Instance.NowGame)
         {

@@ -4,7 +4,6 @@ public class LaserMove : SingletonMonoBehaviour<LaserMove>
 {
     [SerializeField]
     private float SPEED;
-    private Vector3 Vec;
     // Use this for initialization
     void Start()
     {
@@ -17,9 +16,7 @@ public class LaserMove : SingletonMonoBehaviour<LaserMove>
         {
             float rad = transform.eulerAngles.z * Mathf.Deg2Rad;
 
-            Vec = new Vector3(Mathf.Cos(rad), Mathf.Sin(rad), 0) * SPEED;
-
-            transform.position += Vec;
+            transform.position += new Vector3(Mathf.Cos(rad), Mathf.Sin(rad), 0) * SPEED;
         }
 
 

@@ -12,7 +12,7 @@ public class LaserSizeUp : MonoBehaviour {
     {
         if (col.gameObject.tag == "Enemy" || col.gameObject.tag == "Hart")
         {
-            transform.GetComponentInChildren<Transform>().transform.localScale = new Vector3(3, 3, 3);
+            transform.GetComponentInChildren<Transform>().localScale = new Vector3(3, 3, 3);
         }
     }
 }

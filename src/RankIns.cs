@@ -33,7 +33,7 @@ public class RankIns : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (CountUp.GetComponent<ScoreText>().Finish)
+        if (CountUp.Finish)
         {
             RankShow();
         }
@@ -46,9 +46,7 @@ public class RankIns : MonoBehaviour
             return;
         }
 
-        bool Fade = FadeIn();
- 
-        if (Fade)
+        if (FadeIn())
         {
             if(Num < ShowNum)
             {

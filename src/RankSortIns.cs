@@ -20,9 +20,7 @@ public class RankSortIns : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        bool flg = Frame[0].GetComponentInChildren<VSResultText>().CountFinish;
-
-        if (flg)
+        if (Frame[0].GetComponentInChildren<VSResultText>().CountFinish)
         {
             RankIns();
         }

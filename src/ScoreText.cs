@@ -147,9 +147,7 @@ public class ScoreText : MonoBehaviour
 
         if(TotalPeople == 2 && DeadNum >= 1)
         {
-            bool Tmp = SingletonMonoBehaviour<GameManager>.Instance.Life[PlayerNum];
-
-            DisPlayWinandLoss(Tmp);
+            DisPlayWinandLoss(SingletonMonoBehaviour<GameManager>.Instance.Life[PlayerNum]);
             return;
         }
         else

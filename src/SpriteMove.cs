@@ -9,7 +9,6 @@ public class SpriteMove : MonoBehaviour {
     public float ArrivalThreshold = 0.5f;//ターゲットに到着したとみなす範囲
 
     private EnemyMove EnemyMoveSc;
-    GameObject Pos;
 
     // Use this for initialization
     void Start () {
@@ -18,8 +17,7 @@ public class SpriteMove : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        Pos = target;
-        Vector3 vecResult = Pos.transform.position - transform.position;
+        Vector3 vecResult = target.transform.position - transform.position;
         Vector3 VecEasing = vecResult * EASING;
 
         transform.position = new Vector3(transform.position.x + VecEasing.x * Time.deltaTime,
@@ -29,10 +27,10 @@ public class SpriteMove : MonoBehaviour {
 
 
         if (
-         (transform.position.x <= Pos.transform.position.x + ArrivalThreshold) &&
-         (transform.position.x >= Pos.transform.position.x - ArrivalThreshold) &&
-         (transform.position.y <= Pos.transform.position.y + ArrivalThreshold) &&
-         (transform.position.y >= Pos.transform.position.y - ArrivalThreshold)
+         (transform.position.x <= target.transform.position.x + ArrivalThreshold) &&
+         (transform.position.x >= target.transform.position.x - ArrivalThreshold) &&
+         (transform.position.y <= target.transform.position.y + ArrivalThreshold) &&
+         (transform.position.y >= target.transform.position.y - ArrivalThreshold)
          )
         {
             EnemyMoveSc.Eaten();

@@ -46,8 +46,7 @@ public class StartAIRota : MonoBehaviour {
 	void TchAi()
 	{
 		//タッチした座標を取得
-		Vector3 Mposition = Input.mousePosition;
-		Vector3 touch = Camera.main.ScreenToWorldPoint (Mposition);
+		Vector3 touch = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 
 		//スクリーン座標系をワールド座標系に返還し、距離を取る
 		float x = touch.x - Center.transform.position.x;

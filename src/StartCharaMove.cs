@@ -43,9 +43,7 @@ public class StartCharaMove : MonoBehaviour {
 		CharacterMove ();
 
 		//キャラを消す処理。
-		bool desLimit = DesPosSelect();
-
-		if (desLimit) {
+		if (DesPosSelect()) {
 			Destroy (gameObject);
 		}
     }

@@ -85,9 +85,7 @@ public class StartCount : MonoBehaviour
                 {
                     yield return 0;
                 }
-                bool flg = FirstBig(i);
-
-                if (!flg)
+                if (!FirstBig(i))
                 {
                     break;
                 }
@@ -101,9 +99,7 @@ public class StartCount : MonoBehaviour
                     yield return 0;
                 }
 
-                bool Next = SecondBig(i);
-
-                if (!Next)
+                if (!SecondBig(i))
                 {
                     break;
                 }

@@ -124,7 +124,7 @@ public class UpEnemyIns : SingletonMonoBehaviour<UpEnemyIns>
     void EnemyInstate()
     {
         //カメラの現在位置を取得
-        CameraPos_X = GameObject.Find("Main Camera").GetComponent<Transform>().transform.position.x;
+        CameraPos_X = GameObject.Find("Main Camera").transform.position.x;
         int FishNum = Random.Range(0, Length);   // 0～8まで、0は超レア
 
         if(BatuIns > 0)
