@@ -10,16 +10,6 @@ public class BGMControl : SingletonMonoBehaviour<BGMControl>
 {
     private string SceneName;
 
-    
-    static System.Collections.Generic.Dictionary<string, int> dc = null;
-
-
-
-    public BGMControl()
-    {
-
-    }
-
 
     public void Awake()
     {

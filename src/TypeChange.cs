@@ -4,13 +4,11 @@
  * each array. The two VS types also set GameManager.Vs.
  */
 using UnityEngine;
-using System.Collections.Generic;
 
 public class TypeChange : MonoBehaviour {
 
 	public GameObject[] Cyling = new GameObject[3];
 	public GameObject[] UIButton = new GameObject[3];
-	static Dictionary<string, int> de;
 	
 	/// <summary>
 	/// Hiding must come first, or a set left active in the scene would stay visible next to the
